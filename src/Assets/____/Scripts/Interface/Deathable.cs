@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public abstract class Deathable : MonoBehaviour 
+{
+
+	public abstract void Death();
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ShareToFrinds : MonoBehaviour {
+	public AudioClip buttonClip;
+
+	void OnClick () {
+		PlayUIAudio.PlayUISound(buttonClip);
+		string imgPath0 = PlayerPrefs.GetString("imgPath");
+		Weixin.instance.ShareWithImage(imgPath0, WXScene.WXSceneTimeline);
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class RunePurchaselight : MonoBehaviour {
+	void Start () {
+		transform.renderer.sharedMaterial.renderQueue = 4002;
+	}
+}

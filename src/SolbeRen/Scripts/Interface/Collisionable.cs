@@ -1,0 +1,6 @@
+using UnityEngine;
+
+internal interface Collisionable {
+    int Impact();
+    int Steped();
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ToCoinStore : MonoBehaviour {
+	public AudioClip storeClip;
+
+	void OnClick () {
+		PlayUIAudio.PlayUISound(storeClip);
+		Application.LoadLevel("CoinStore");
+	}
+}

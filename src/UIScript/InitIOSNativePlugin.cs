@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class InitIOSNativePlugin : MonoBehaviour {
+
+	void Awake()
+	{
+		print("ssss");
+	}
+}
