@@ -259,6 +259,7 @@ public class Task : MonoBehaviour {
 	//对比任务要求，存储未完成的有关内容
 	public ArrayList FinishTask(Data from){
 		TaskList = StringToList(PlayerPrefs.GetString("Task"));
+		TaskTempList = new ArrayList(); TaskTotalList = new ArrayList(); FinishList = new ArrayList();
 		//初始化临时任务量的key列表
 		for (int i = 0; i < TaskList.Count; i++) {
 			
