@@ -212,11 +212,13 @@ public static class Levels
         startIn.gameMusicLoop = new AudioClip("gameMusicLoop");
         startIn.tag = Node(root, "Flag");
         startIn.target = Node(root, "MenuTarget", typeof(UIPlayTween), typeof(TweenAlpha));
-        startIn.control_Button = Node(root, "ControlButton", typeof(UIPlayTween));
         startIn.playMenu = playMenu.GetComponent<TweenAlpha>();
-        startIn.set_button = Node(root, "SetButton");
+        startIn.set_button = Node(root, "Setting");
         startIn.setMenu = setMenu;
         startIn.gameLogo = Node(root, "Game_Logo");
+        startIn.control_Button = Node(root, "ControlButton", typeof(UIPlayTween), typeof(UIPlayTween));
+        startIn.control_Button.GetComponents<UIPlayTween>()[0].tweenTarget = startIn.set_button;
+        startIn.control_Button.GetComponents<UIPlayTween>()[1].tweenTarget = startIn.gameLogo;
         startIn.gamelogoTween = Node(root, "Game_Logo/Logo", typeof(TweenAlpha)).GetComponent<TweenAlpha>();
         startIn.gamelogo1 = Node(root, "Game_Logo/Logo1", typeof(TweenPosition)).GetComponent<TweenPosition>();
         startIn.gamelogo2 = Node(root, "Logo2", typeof(TweenAlpha), typeof(TweenColor));
