@@ -1,0 +1,146 @@
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests : GameTest
+{
+    static GameObject Foe<T>(string name, string tag, float x, params string[] kids) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.tag = tag;
+        go.transform.position = new Vector3(x, 0, 0);
+        foreach (string k in kids)
+            Levels.Node(go, k, typeof(Animator));
+        foreach (System.Type t in new[] { typeof(Animator), typeof(playAudio), typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(AudioSource), typeof(T) })
+            go.AddComponent(t);
+        return go;
+    }
+
+    static void Hit(GameObject foe, bool trigger = true)
+    {
+        if (trigger)
+            At("Player").SendMessage("OnTriggerEnter2D", foe.GetComponent<Collider2D>());
+        else
+            At("Player").SendMessage("OnCollisionEnter2D", new Collision2D(foe, Vector2.up));
+    }
+
+    static void Kill(GameObject foe)
+    {
+        At("Player/Effect/UniqueSkill").SendMessage("OnTriggerEnter2D", foe.GetComponent<Collider2D>());
+    }
+
+    static GarenControl Ultimate()
+    {
+        GarenControl g = StartRun();
+        g.gameMode = 3;
+        At("Player/Effect/UniqueSkill").SetActive(true);
+        Host.Frame();
+        return g;
+    }
+
+    static int Score() { return int.Parse(At<UILabel>("UI Root/PlayMenu/ScoreLabel/Score_Label").text); }
+    static Vector2 V() { return At<Rigidbody2D>("Player").velocity; }
+
+    [Fact]
+    public void HitHurtsGarenAndUltimateKillScores()
+    {
+        GarenControl g = Ultimate();
+        GameObject kq = Foe<KQ>("KQ", "Hero", 100), lee = Foe<LeeSin>("LeeSin", "Hero", 100, "LeeSin", "LeeSin/LeeSin_wugui");
+        Host.Frame();
+        Kill(kq);
+        Assert.Equal(500, Score());
+        Assert.Equal(1, Data.GetData().GetRobot());
+        Assert.NotNull(GameObject.Find("CoinB(Clone)"));
+        Assert.NotNull(GameObject.Find("Hit01(Clone)") ?? GameObject.Find("Hit02(Clone)"));
+
+        FeverBar fever = At<FeverBar>("UI Root/PlayMenu/PowerBar/FeverBar");
+        float f = fever.getValue();
+        At("Player").SendMessage("OnCollisionEnter2D", new Collision2D(lee, Vector2.right));
+        Assert.Equal("LeeSin", Data.GetData().GetDeathBy());
+        Assert.True(g.anim.GetCurrentAnimatorStateInfo(0).IsName("Injury"));
+        Assert.Equal(new Vector2(5, -20), V());
+        Assert.Equal(f - 0.25f, fever.getValue(), 3);
+        Assert.True(g.isInjury);
+        Assert.NotEqual(Vector3.zero, At("CameraRig/Main Camera").transform.localPosition);
+        Host.Seconds(0.6f);
+        Assert.False(g.isInjury);
+
+        int s = Score();
+        Kill(lee);
+        Assert.Equal(s + 500, Score());
+        Assert.Equal(2, Data.GetData().GetEnemy());
+        Assert.Equal(1, Data.GetData().GetBonus());
+        Assert.Equal(new Vector2(20, 20), lee.rigidbody2D.velocity);
+    }
+
+    [Theory]
+    [InlineData(2, 0, 15, 3, false)]
+    [InlineData(3, 0, 6, 3, false)]
+    [InlineData(4, 0, -25, -20, true)]
+    [InlineData(5, 0, 15, 25, true)]
+    [InlineData(6, 0, 5, -20, true)]
+    [InlineData(7, 0, 5, 25, true)]
+    [InlineData(8, 0, 5, 40, true)]
+    [InlineData(9, 2, -15, 5, true)]
+    public void DamageKindsKnockGarenAsWritten(int kind, int jssh, float vx, float vy, bool injury)
+    {
+        PlayerPrefs.SetInt("RuneButton3", jssh > 0 ? 2200 : 0);
+        PlayerPrefs.SetInt("RuneButton5", jssh > 1 ? 2200 : 0);
+        GarenControl g = StartRun();
+        At("UI Root/PlayMenu/JumpButton").SendMessage("OnPress", true);
+        At<Rigidbody2D>("Player").velocity = new Vector2(15, 3);
+        float f = At<FeverBar>("UI Root/PlayMenu/PowerBar/FeverBar").getValue();
+        g.BeHit(kind);
+        Assert.Equal(new Vector2(vx, vy), V());
+        Assert.Equal(injury, g.anim.GetCurrentAnimatorStateInfo(0).IsName("Injury"));
+        Assert.Equal(f - 0.25f + 0.025f * jssh, At<FeverBar>("UI Root/PlayMenu/PowerBar/FeverBar").getValue(), 3);
+        Host.Seconds(kind == 3 ? 1.1f : 0.6f);
+        Assert.False(g.isInjury);
+        Assert.Equal(kind == 3 ? 15 : vx, V().x);
+    }
+
+    [Fact]
+    public void ContactsTakeEachEnemysAnswer()
+    {
+        GarenControl g = StartRun();
+        At("Player").AddComponent<BoxCollider2D>();
+        GameObject mal = Foe<Malphite>("NewMalphite", "Hero", 100), ez = Foe<EZBig>("EZBig", "Soldier", 100),
+            bo = Foe<LeeSinBo>("LeeSinBo", "Hero", 0), mush = Foe<mushroom>("Mushroom_new", "Surprise", 100),
+            jie = Foe<Jie>("Jie", "Hero", 100), zidan = Foe<ToDeath>("zidan(Clone)", "Bullet", 100);
+        bo.transform.parent = new GameObject("Bo").transform;
+        bo.transform.parent.position = new Vector3(100, 0, 0);
+        mush.GetComponent<mushroom>().mushP = Host.Asset("mushP");
+        jie.GetComponent<Jie>().blood = Levels.Asset("blood", typeof(Animator));
+        zidan.GetComponent<ToDeath>().particle = Host.Asset("spark");
+        Host.Frame();
+        FeverBar fever = At<FeverBar>("UI Root/PlayMenu/PowerBar/FeverBar");
+        g.anim.SetBool("isStart", false);
+        System.Action<GameObject, bool, float, float> hit = (foe, trigger, vx, vy) =>
+        {
+            Host.Seconds(0.6f);
+            At<Rigidbody2D>("Player").velocity = new Vector2(15, 0);
+            fever.AddEnergy(1, true);
+            Hit(foe, trigger);
+            Assert.Equal(new Vector2(vx, vy), V());
+            Assert.Equal(0.75f, fever.getValue());
+            Assert.Equal(foe.name, Data.GetData().GetDeathBy());
+        };
+        hit(mal, false, 5, 40);
+        Assert.NotNull(GameObject.Find("MfthitGaren(Clone)"));
+        hit(ez, true, 15, 0);
+        hit(bo, false, 15, 0);
+        Assert.True(bo.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Leesinbodead"));
+        hit(mush, true, 6, 0);
+        Assert.NotNull(GameObject.Find("mushP(Clone)"));
+        hit(jie, true, 5, -20);
+        Assert.True(mush == null);
+        jie.SendMessage("OnTriggerEnter2D", At("Player").GetComponent<Collider2D>());
+        Assert.NotNull(GameObject.Find("blood(Clone)"));
+        hit(zidan, true, 15, 0);
+        Assert.NotNull(GameObject.Find("spark(Clone)"));
+        Host.Seconds(0.6f);
+        fever.AddEnergy(1, true);
+        Hit(ez);
+        Hit(ez);
+        Assert.Equal(0.75f, fever.getValue());
+    }
+}
