@@ -143,4 +143,39 @@ public class EnemyTests : GameTest
         Hit(ez);
         Assert.Equal(0.75f, fever.getValue());
     }
+
+    [Fact]
+    public void UltimateKillsEveryDeathableWithTallies()
+    {
+        Ultimate();
+        GameObject jinx = Foe<X_fire>("JinxF", "Hero", 100), sheep = Foe<Sheep>("Sheep", "Soldier", 100),
+            joker = Foe<Joker>("Joker", "Soldier", 100), jie = Foe<Jie>("Jie", "Hero", 100), ez = Foe<EZBig>("EZBig", "Soldier", 100);
+        jinx.AddComponent<Jinx>();
+        jinx.GetComponent<X_fire>().isVibrant = true;
+        sheep.transform.parent = new GameObject("Flock").transform;
+        joker.GetComponent<Joker>().joker = Host.Asset("joker");
+        jie.AddComponent<CircleCollider2D>();
+        GameObject mush = Foe<mushroom>("Mushroom_new", "Surprise", 100);
+        mush.GetComponent<mushroom>().mushP = Host.Asset("mushP");
+        GameObject[] foes = { Foe<Malphite>("NewMalphite", "Hero", 100), Foe<KQ>("KQ", "Hero", 100),
+            Foe<LeeSin>("LeeSin", "Hero", 100, "LeeSin", "LeeSin/LeeSin_wugui"), Foe<ShenControl>("Shen", "Hero", 100, "shenfei"),
+            jinx, joker, jie, mush, sheep, ez, Foe<ToDeath>("Ward", "ToDeath", 100) };
+        Host.Frame();
+        int s = Score();
+        foreach (GameObject foe in foes)
+            Kill(foe);
+        Host.Frame();
+        Data d = Data.GetData();
+        Assert.Equal(s + 3700, Score());
+        Assert.Equal(8, d.GetEnemy());
+        Assert.Equal(5, d.GetBonus());
+        Assert.Equal(1, d.GetMlphite() * d.GetRobot() * d.GetSheep());
+        Assert.Equal("Finished", sheep.tag);
+        Assert.Equal(0, jinx.GetComponent<X_fire>().num);
+        Assert.False(foes[0].GetComponent<BoxCollider2D>().enabled);
+        Assert.True(ez == null && mush == null && joker == null);
+        Assert.NotNull(GameObject.Find("joker(Clone)"));
+        Assert.NotNull(GameObject.Find("JinxKilled(Clone)"));
+        Assert.NotNull(GameObject.Find("Heroskilled(Clone)"));
+    }
 }
