@@ -178,4 +178,58 @@ public class EnemyTests : GameTest
         Assert.NotNull(GameObject.Find("JinxKilled(Clone)"));
         Assert.NotNull(GameObject.Find("Heroskilled(Clone)"));
     }
+
+    [Fact]
+    public void EnemiesWakeFireAndBreakNearGaren()
+    {
+        StartRun();
+        GameObject bo = Foe<LeeSinBo>("LeeSinBo", "Hero", 0), sheep = Foe<Sheep>("Sheep", "Soldier", 19),
+            shen = Foe<ShenControl>("Shen", "Hero", 20, "shenfei"), fire = Foe<X_fire>("Jinx", "Hero", 49),
+            xb = Foe<X_b>("Ziggs", "Hero", 40), target = Foe<ShootTarget>("Target", "Untagged", 5, "taget01", "taget02");
+        bo.transform.parent = new GameObject("Bo").transform;
+        bo.transform.parent.position = new Vector3(54, 0, 0);
+        sheep.transform.parent = new GameObject("Flock").transform;
+        X_fire xf = fire.GetComponent<X_fire>();
+        xf.bullet = Levels.Asset("bullet", typeof(Rigidbody2D));
+        xf.bullet.tag = "Bullet";
+        xf.num = 3;
+        xf.interval = 0.1f;
+        X_b b = xb.GetComponent<X_b>();
+        b.active_Move = true;
+        b.speed_x = -5;
+        b.CoinB = Levels.Asset("CoinB", typeof(Rigidbody2D));
+        b.lifeTime = 3;
+        xb.AddComponent<Uni2DSprite>().spriteAnimation.clips = new[] { new Uni2DAnimationClip(), new Uni2DAnimationClip() };
+        target.transform.FindChild("taget01").gameObject.AddComponent<Rigidbody2D>();
+        target.transform.FindChild("taget02").gameObject.AddComponent<Rigidbody2D>();
+        GameObject coin = Host.Asset("CoinB");
+        coin.AddComponent<Rigidbody2D>();
+        coin.tag = "Coin";
+        Host.RegisterResource("CoinB", coin);
+        GameObject[] movers = { Foe<LeeSin>("LeeSin", "Hero", 59, "LeeSin"), Foe<LeeSin>("Far", "Hero", 61, "LeeSin"),
+            Foe<Malphite>("Mal", "Hero", 40), Foe<EZBig>("EZ", "Hero", 40), Foe<KQ>("KQ", "Hero", 40), bo };
+        Host.Seconds(1.1f);
+        float[] speeds = { -30, 0, -25, -25, -15, -35 };
+        for (int i = 0; i < movers.Length; i++)
+            Assert.Equal(speeds[i], movers[i].rigidbody2D.velocity.x);
+        Assert.Equal(new Vector2(10, 26), sheep.rigidbody2D.velocity);
+        Assert.True(shen.GetComponent<Animator>().GetBool("Active") && At("Shen/shenfei").activeSelf);
+        Assert.Equal(0, xf.num);
+        Assert.Equal(3, GameObject.FindGameObjectsWithTag("Bullet").Length);
+        Assert.Equal(new Vector2(-20, 0), At("Jinx/bullet(Clone)").rigidbody2D.velocity);
+        Assert.Equal(-5f, xb.rigidbody2D.velocity.x);
+
+        GameObject knife = new GameObject("knife(Clone)");
+        target.SendMessage("OnTriggerEnter2D", knife.AddComponent<BoxCollider2D>());
+        Assert.Contains(GameObject.FindGameObjectsWithTag("Coin").Length, new[] { 10, 15 });
+        Assert.False(target.GetComponent<BoxCollider2D>().enabled);
+        Assert.Equal(new Vector2(30, 0), target.transform.FindChild("taget01").gameObject.rigidbody2D.velocity);
+
+        b.Death();
+        Assert.Equal(1, xb.GetComponent<Uni2DSprite>().spriteAnimation.playingClip);
+        Assert.Equal("Finished", xb.tag);
+        Assert.NotNull(GameObject.Find("CoinB(Clone)"));
+        Host.Seconds(2);
+        Assert.True(xb == null);
+    }
 }
