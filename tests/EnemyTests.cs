@@ -232,4 +232,54 @@ public class EnemyTests : GameTest
         Host.Seconds(2);
         Assert.True(xb == null);
     }
+
+    [Fact]
+    public void LevelPiecesActAsWritten()
+    {
+        StartRun();
+        PlayerPrefs.SetInt("SoundButton", 1);
+        Collider2D player = At("Player").AddComponent<BoxCollider2D>(), side = new GameObject("SidePenetrate").AddComponent<BoxCollider2D>();
+        GameObject warn = Foe<ToWarning>("ToWarning", "Untagged", 50), rock = Foe<TriggerWarning>("Rock", "Untagged", 60),
+            grass = Foe<Grass_cross>("Grass", "Untagged", 5), stone = Foe<FStone2>("Stone", "Untagged", 5),
+            load = Foe<SecondLoad>("Load", "Untagged", 5), up = Foe<UpToGround>("Up", "Untagged", 20), shadow = Foe<gShe>("Shadow", "Untagged", 0);
+        warn.GetComponent<ToWarning>().obj = Host.Asset("warn");
+        warn.GetComponent<ToWarning>().obj.tag = "Warn";
+        grass.GetComponent<playAudio>().C1 = new AudioClip("grass");
+        stone.rigidbody2D.isKinematic = true;
+        up.GetComponent<UpToGround>().top = 10;
+        up.GetComponent<UpToGround>().distance = 30;
+        shadow.AddComponent<SpriteRenderer>();
+        At("Player").transform.position = new Vector3(0, 2, 0);
+        Host.Frame();
+
+        warn.SendMessage("OnTriggerEnter2D", rock.GetComponent<Collider2D>());
+        warn.SendMessage("OnTriggerEnter2D", rock.GetComponent<Collider2D>());
+        Assert.Single(GameObject.FindGameObjectsWithTag("Warn"));
+        Assert.NotNull(At("UI Root/Warning/warn(Clone)"));
+        Host.Seconds(1);
+        Assert.Null(At("UI Root/Warning/warn(Clone)"));
+
+        grass.SendMessage("OnTriggerEnter2D", player);
+        Assert.Equal("grass", Host.LastClipAtPoint.name);
+        Host.LastClipAtPoint = null;
+        grass.SendMessage("OnTriggerEnter2D", player);
+        grass.SendMessage("OnTriggerExit2D", player);
+        PlayerPrefs.SetInt("SoundButton", 0);
+        grass.SendMessage("OnTriggerEnter2D", player);
+        Assert.Null(Host.LastClipAtPoint);
+
+        stone.GetComponent<Collider2D>().isTrigger = load.GetComponent<Collider2D>().isTrigger = true;
+        stone.SendMessage("OnTriggerEnter2D", side);
+        load.SendMessage("OnTriggerEnter2D", side);
+        stone.SendMessage("OnCollisionEnter2D", new Collision2D(At("Player"), Vector2.up));
+        Assert.False(stone.GetComponent<Collider2D>().isTrigger || load.GetComponent<Collider2D>().isTrigger);
+        Assert.True(stone.rigidbody2D.isKinematic);
+        Host.Seconds(0.1f);
+        Assert.False(stone.rigidbody2D.isKinematic);
+
+        Assert.True(up.transform.position.y > 2);
+        Assert.Equal(new Vector3(0, 1.5f, 0), shadow.transform.position);
+        Assert.Equal(0f, shadow.GetComponent<SpriteRenderer>().color.a);
+        Assert.Equal(new Vector3(2.125f, 2.925f, 1), shadow.transform.localScale);
+    }
 }
