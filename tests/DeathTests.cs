@@ -96,6 +96,7 @@ public class DeathTests : GameTest
             Die();
         Host.Seconds(2);
         Assert.Equal(level, Application.loadedLevelName);
+        Assert.Equal(hearts < 9 ? 1 : 0, Data.GetData().GetGameO());
     }
 
     [Fact]

@@ -89,7 +89,7 @@ public class Data : MonoBehaviour
     //游戏结束
     public void SetGameO()
     {
-        gameO++;
+        gameO = 1;
         gameOver = true;
         hadGameOver = true;
     }
