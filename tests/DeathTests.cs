@@ -66,11 +66,16 @@ public class DeathTests : GameTest
     {
         GarenControl g = Run(0);
         Data d = Data.GetData();
+        GarenCombo.ThrowCombo(Vector3.zero, 0);
+        g.isDouble = true;
         foreach (string c in new[] { "Leesinbo", "NDL", "zidan", "Lee", "Spine1", "Mushroom_new" })
         {
             d.SetDeathBy(c);
             g.ToDeath();
         }
+        GarenCombo.ThrowCombo(Vector3.zero, 0);
+        Assert.Equal(1, d.GetBonus());
+        Assert.False(g.isDouble);
         Assert.Equal(new[] { 2, 1, 1, 1, 1 }, new[] { d.GetDeadLee(), d.GetDartlike(), d.GetDeadJinx(), d.GetSpine(), d.GetMushroom() });
     }
 
