@@ -75,10 +75,5 @@ namespace UnityEngine
             }
             return current;
         }
-
-        public Transform Find(string name)
-        {
-            return FindChild(name);
-        }
     }
 }
