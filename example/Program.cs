@@ -13,6 +13,16 @@ public static class Program
         return go;
     }
 
+    static GameObject Enemy<T>(string name) where T : Component
+    {
+        GameObject go = Pickup(name, "Hero");
+        go.AddComponent<Animator>();
+        go.AddComponent<playAudio>();
+        go.AddComponent<Rigidbody2D>();
+        go.AddComponent(typeof(T));
+        return go;
+    }
+
     static void Touch(GameObject player, GameObject other)
     {
         player.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
@@ -55,11 +65,7 @@ public static class Program
         Touch(player, doubleScore);
         Host.Seconds(2);
 
-        GameObject ez = Pickup("EZBig", "Hero");
-        ez.AddComponent<Animator>();
-        ez.AddComponent<playAudio>();
-        ez.AddComponent<Rigidbody2D>();
-        ez.AddComponent<EZBig>();
+        GameObject ez = Enemy<EZBig>("EZBig");
         Host.Frame();
         player.SendMessage("OnCollisionEnter2D", new Collision2D(ez, Vector2.right * -1));
 
@@ -67,11 +73,7 @@ public static class Program
         for (int i = 0; i < 3000 && fever.getValue() < 1f; i++)
             Host.Frame();
         Levels.At("UI Root/PlayMenu/BarButton").SendMessage("OnClick");
-        GameObject kq = Pickup("KQ", "Hero");
-        kq.AddComponent<Animator>();
-        kq.AddComponent<playAudio>();
-        kq.AddComponent<Rigidbody2D>();
-        kq.AddComponent<KQ>();
+        GameObject kq = Enemy<KQ>("KQ");
         Host.Frame();
         Levels.At("Player/Effect/UniqueSkill").SendMessage("OnTriggerEnter2D", kq.GetComponent<Collider2D>());
         Host.Seconds(7);

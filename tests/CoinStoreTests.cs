@@ -8,7 +8,7 @@ public class CoinStoreTests : StoreTest
         typeof(BuyMoreHearts), typeof(BuyNewPlayer), typeof(BuyRemoveAd), typeof(CoinDouble), typeof(ReStore) };
 
     // CoinStore level: only the objects its scripts look up.
-    public static void Build()
+    internal static void Build()
     {
         GameObject root = Levels.Node(null, "UI Root");
         GameObject cover = Levels.Node(root, "BackScreen", typeof(test));
