@@ -1,6 +1,8 @@
 // The host's part of the stand-in engine: what Unity, the device and the player would do around the
 // scripts. It advances frames, builds a level's objects when one is loaded, registers Resources paths,
-// presses an input for a frame, names the Game Center user and adds friends. Nothing else lives here.
+// presses an input for a frame, names the Game Center user and adds friends, and keeps what the scripts
+// hand outside the game (log lines, an opened address, a screenshot, the last clip played at a point,
+// the Game Center board shown). Nothing else lives here.
 using System;
 using System.Collections.Generic;
 
