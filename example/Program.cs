@@ -53,6 +53,7 @@ public static class Program
         Levels.At("Player/Garen").SendMessage("Go");
         Levels.At("UI Root/PlayMenu/JumpButton").SendMessage("OnPress", true);
         Host.Seconds(1);
+        // The start platform scrolls out of the level.
         Levels.At("Map_Begin").SetActive(false);
         Host.Seconds(5);
 
