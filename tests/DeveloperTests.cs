@@ -22,6 +22,12 @@ public class DeveloperTests : GameTest
             dev.SendMessage(m);
         Assert.Equal(new[] { "ssss", "DEBUG_START", "7" }, Host.Log);
         Assert.Equal("7", dev.GetComponent<TextReceive>().testInt);
+        foreach (string button in new[] { "Add", "Add", "Clear", "Add" })
+        {
+            Host.PressButton(button);
+            Host.Frame();
+        }
+        Assert.Equal(new[] { "1+2+3+4+...+10 = 45", "1+2+3+4+...+10 = 90", "1+2+3+4+...+10 = 45" }, Host.Log.GetRange(3, Host.Log.Count - 3));
 
         dev.SendMessage("OnClick");
         Host.Frames(2);

@@ -165,7 +165,7 @@ namespace UnityEngine
 
     public static class GUILayout
     {
-        // There is no GUI here: no button is ever pressed.
-        public static bool Button(string text) { return false; }
+        // A button is pressed in the frame the host presses the input of its text.
+        public static bool Button(string text) { return Input.GetButtonDown(text); }
     }
 }

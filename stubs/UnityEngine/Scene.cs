@@ -1,4 +1,4 @@
-// Stand-in for Unity's player loop: the scene's objects, Awake/OnEnable/Start/Update/FixedUpdate,
+// Stand-in for Unity's player loop: the scene's objects, Awake/OnEnable/Start/Update/FixedUpdate/OnGUI,
 // Invoke, coroutines, messages, destruction and level loading.
 using System;
 using System.Collections;
@@ -140,6 +140,7 @@ namespace UnityEngine
             CallAll("Update");
             RunInvokes();
             RunCoroutines();
+            CallAll("OnGUI");
             EndOfFrame();
         }
 
