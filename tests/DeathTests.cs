@@ -82,10 +82,13 @@ public class DeathTests : GameTest
     [Theory]
     [InlineData(4, 0, "GameOver")]
     [InlineData(9, 1, "DrawCard")]
-    public void RevivesCostOneThreeFiveHearts(int hearts, int draws, string level)
+    [InlineData(9, 0, "GameOver")]
+    public void RevivesCostOneThreeFiveHeartsAndTheRunIsScored(int hearts, int draws, string level)
     {
+        PlayerPrefs.SetInt("doubleScore", 1);
         GarenControl g = Run(hearts);
         Data.GetData().SetDrawCoins(draws);
+        At("Player").SendMessage("OnCollisionEnter2D", new Collision2D(new GameObject("c") { tag = "Coin" }, Vector2.up));
         int left = hearts;
         foreach (int cost in new[] { 1, 3, 5 })
         {
@@ -99,9 +102,15 @@ public class DeathTests : GameTest
         Assert.Equal(hearts < 9, g.isDeath);
         if (hearts == 9)
             Die();
+        string score = Data.GetData().GetScore();
         Host.Seconds(2);
         Assert.Equal(level, Application.loadedLevelName);
-        Assert.Equal(hearts < 9 ? 1 : 0, Data.GetData().GetGameO());
+        Assert.Equal(1, Data.GetData().GetGameO());
+        if (draws > 0)
+            return;
+        Host.Seconds(5);
+        Assert.Equal(((int)(int.Parse(score) * 1.5f)).ToString(), At<UILabel>("UI Root/Menu/FinalScore/Score").text);
+        Assert.Equal(1, PlayerPrefs.GetInt("Player Coins"));
     }
 
     [Fact]

@@ -1084,6 +1084,7 @@ public class GarenControl : MonoBehaviour
         else
         {
             yield return new WaitForSeconds(1.0f);
+            data.SetGameO();
             if (data.GetDrawCoins() <= 0)
             {
                 //绘抽卡界面或游戏结束界面

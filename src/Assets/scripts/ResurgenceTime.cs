@@ -96,7 +96,6 @@ public class ResurgenceTime : MonoBehaviour
 			{
 				data.SetGameO();
 				PlayerPrefs.SetInt("reviveOnce",0);
-				PlayerPrefs.SetInt("doubleScore",0);
 				PlayerPrefs.SetInt("doubleCoin",0);
 				skinTween.PlayReverse();
 				if(passTime >= changeTime + 0.1f)
