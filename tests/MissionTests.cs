@@ -73,7 +73,7 @@ public class MissionTests : GameTest
     }
 
     [Fact]
-    public void DayOldListIsRedrawnOneMissionOfEachKind()
+    public void DayOldListIsRedrawnOneMissionOfEachKindAndShownAndPaidAtGameOver()
     {
         Load("Main");
         PlayerPrefs.SetInt("1191", 7);
@@ -87,6 +87,12 @@ public class MissionTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("1191"));
         Assert.Equal(DateTime.Now.ToShortDateString() + " 08:00:00", PlayerPrefs.GetString("time"));
         Assert.Equal(5, Grid(MainGrid).Split('|').Length);
+
+        int coinMission = ids.First(id => id >= 130);
+        Run(0, 0, 5000);
+        Assert.Equal(5000 + PlayerPrefs.GetInt(coinMission + "2"), PlayerPrefs.GetInt("Player Coins"));
+        Assert.Equal(ids.Where(id => id < 130).Select(id => PlayerPrefs.GetString(id.ToString())),
+            Grid("UI Root/Mission/MissionScroll/MissionGrid").Split('|').Select(row => row.Split(' ')[0]));
     }
 
     [Fact]

@@ -39,8 +39,10 @@ public class Data : MonoBehaviour
     {
         if (GetData() != this)
         {
-            //重新载入主场景：保留原有数据物体，开始新的一局
+            //重新载入主场景：保留原有数据物体，开始新的一局，换上新的任务读取今天的任务
             data.NewRun();
+            Destroy(data.GetComponent<Task>());
+            data.gameObject.AddComponent<Task>();
             Destroy(gameObject);
             return;
         }
