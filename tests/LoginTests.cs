@@ -81,6 +81,24 @@ public class LoginTests : GameTest
     }
 
     [Fact]
+    public void ScoresStayWithTheirPlayersWhenSomeHaveNone()
+    {
+        Host.SetUser("9", "Me");
+        Host.AddFriend("1", "Ann", 0, "222");
+        Host.AddFriend("2", "Bob", 200000, "111");
+        Build();
+        Host.Frame();
+        Assert.Equal(new[] { "Bob", "Ann", "Me" }, login.userName);
+        Assert.Equal(new[] { "200000", null, null }, login.scores);
+
+        Host.AddFriend("3", "Cy", 50000, "111");
+        Social.ReportScore(100000, "111", ok => { });
+        gc.SendMessage("OnClick");
+        Assert.Equal(new[] { "Bob", "Me", "Cy", "Ann" }, login.userName);
+        Assert.Equal(new[] { "200000", "100000", "50000", null }, login.scores);
+    }
+
+    [Fact]
     public void RankRowsShowEveryGradeBand()
     {
         Build();

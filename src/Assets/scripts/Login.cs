@@ -72,7 +72,7 @@ public class Login : MonoBehaviour {
 		foreach(IScore score in m_Leaderboard.scores){
 			Debug.Log(i + "  sssssssss  "+ score.value);
 			//读取分数
-			scores[i] = score.value + "";
+			scores[System.Array.IndexOf(myFriends, score.userID)] = score.value + "";
 			i += 1;
 		}
 		//开始排序
@@ -85,7 +85,7 @@ public class Login : MonoBehaviour {
 		//排序分数为从高到低
 		for(int i = 0;i < scores.Length;i++){
 			for(int j = 0;j < scores.Length - 1;j++){
-				if(scores[j] != null && scores[j+1] != null && int.Parse(scores[j]) < int.Parse(scores[j + 1])){
+				if(scores[j+1] != null && (scores[j] == null || int.Parse(scores[j]) < int.Parse(scores[j + 1]))){
 					tep = scores[j];
 					scores[j] = scores[j + 1];
 					scores[j + 1] = tep;
