@@ -82,6 +82,7 @@ public class RuneButton : MonoBehaviour {
 			effect1.spriteName = "FSZJ";
 			effect2.spriteName = "NLXH";			
 			effect3.spriteName = "JBZJ";
+			effect3.gameObject.SetActive(true);
 
 			text1.text = "分数加成";
 			text2.text = "能量消耗";

@@ -50,6 +50,7 @@ public class RuneTests : StoreTest
     {
         PlayerPrefs.SetInt(e2, 3);
         Load("Store");
+        Click(R + "RuneButton5");
         Click(R + "RuneButton" + slot);
         Assert.Equal("RuneButton" + slot, PlayerPrefs.GetString("RuneOnClickButton"));
         Assert.Equal(sign, At<UISprite>(Bar(1, "Sign")).spriteName);
