@@ -49,6 +49,9 @@ public class MainMenuRuleTests : GameTest
     public void FlagBackPlaysMenuBackAndReplayStartsAtOnce()
     {
         Load("Main");
+        At("UI Root/Flag").transform.rotation = new Quaternion(0, -0.7f, 0, 0.7f);
+        Click("UI Root/Start_In");
+        Assert.True(At<BoxCollider>("UI Root/Start_In").enabled);
         At("UI Root/Flag").transform.rotation = new Quaternion(0, -1, 0, 0);
         GameObject ctl = At("UI Root/ControlButton");
         TweenScale set = Levels.Node(ctl, "Setting", typeof(TweenScale)).GetComponent<TweenScale>();

@@ -79,6 +79,8 @@ public class Start_In : MonoBehaviour
 
 			boxColl.enabled = true;
         }
+        else
+            boxColl.enabled = true;
     }
 
 	public void Run()
