@@ -169,7 +169,7 @@ public class EnemyTests : GameTest
         Assert.Equal(s + 3700, Score());
         Assert.Equal(8, d.GetEnemy());
         Assert.Equal(5, d.GetBonus());
-        Assert.Equal(1, d.GetMlphite() * d.GetRobot() * d.GetSheep());
+        Assert.Equal(1, d.GetMalphite() * d.GetRobot() * d.GetSheep());
         Assert.Equal("Finished", sheep.tag);
         Assert.Equal(0, jinx.GetComponent<X_fire>().num);
         Assert.False(foes[0].GetComponent<BoxCollider2D>().enabled);

@@ -30,13 +30,13 @@ public class ScoreBiaoXian : MonoBehaviour
     }
 
     //金币得分
-    public void CountSceroCoin(int point)
+    public void CountScoreCoin(int point)
     {
         AddScore(point);
     }
 
     //击杀得分
-    public IEnumerator CountScero(int point)
+    public IEnumerator CountScore(int point)
     {
         AddScore(point);
         yield break;

@@ -437,7 +437,7 @@ public class GarenControl : MonoBehaviour
                 Vector3 pos = new Vector3(this.transform.position.x + 6, this.transform.position.y + 2, -2);
                 GameObject obj = Instantiate(money_2, pos, this.transform.rotation) as GameObject;
                 Destroy(coll.gameObject);
-                sco.CountSceroCoin(point);
+                sco.CountScoreCoin(point);
                 return;
             default:
                 return;
@@ -721,7 +721,7 @@ public class GarenControl : MonoBehaviour
             Invoke("CoinLabelChangeScale", 0.05f);
             Vector3 pos4 = new Vector3(this.transform.position.x + 6, this.transform.position.y + 0.5f, -2);
             GameObject pointOne = Instantiate(money_2, pos4, this.transform.rotation) as GameObject;
-            sco.CountSceroCoin(pointTen);
+            sco.CountScoreCoin(pointTen);
         }
     }
 

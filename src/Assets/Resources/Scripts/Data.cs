@@ -104,7 +104,7 @@ public class Data : MonoBehaviour
     public void SetBig() { big++; }
     public int GetBig() { return big; }
     public void SetMalphite() { malphite++; }
-    public int GetMlphite() { return malphite; }
+    public int GetMalphite() { return malphite; }
     public void SetKQ() { kq++; }
     public int GetRobot() { return kq; }
     public void SetSheep() { sheep++; }

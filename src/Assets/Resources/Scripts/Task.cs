@@ -327,7 +327,7 @@ public class Task : MonoBehaviour {
             }else if (TaskTempList [i].ToString ().Equals ("1161")) {
 					tempV += from.GetRobot ();
             }else if (TaskTempList [i].ToString ().Equals ("1171")) {
-					tempV += from.GetMlphite ();
+					tempV += from.GetMalphite ();
             }else if (TaskTempList [i].ToString ().Equals ("1181")) {
 					tempV += from.GetSheep ();
             }else if (TaskTempList [i].ToString ().Equals ("1191")) {

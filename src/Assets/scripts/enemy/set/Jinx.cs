@@ -19,7 +19,7 @@ public class Jinx : Deathable {
 	{
 		if(gameObject.GetComponent<X_fire>().isVibrant)	gameObject.GetComponent<X_fire>().StopFire();
 		GarenCombo.ThrowCombo (transform.position, point);
-		StartCoroutine(sco.CountScero (point));
+		StartCoroutine(sco.CountScore (point));
 		anim.Play ("jinxDead");
 		pla.PlayC1();
 		rigidbody2D.velocity = new Vector2 (20, 20);

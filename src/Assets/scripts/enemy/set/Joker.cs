@@ -21,7 +21,7 @@ public class Joker : Deathable {
 		playAudio.PlayC1();
 		Instantiate(joker, pos, joker.transform.rotation);
 		GarenCombo.ThrowCombo (transform.position, point);
-		StartCoroutine(sco.CountScero (point));
+		StartCoroutine(sco.CountScore (point));
 		Destroy (gameObject);
 	}
 }

@@ -39,7 +39,7 @@ public class LeeSin : Deathable, Collisionable {
 		GarenCombo.ThrowCombo (transform.position, point);
 		play.PlayC3();
 		data.SetLee ();
-		StartCoroutine(sco.CountScero (point));
+		StartCoroutine(sco.CountScore (point));
 		Destroy (gameObject,2);
 	}		
 	

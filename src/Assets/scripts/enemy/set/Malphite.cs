@@ -51,7 +51,7 @@ public class Malphite : Deathable, Collisionable {
 		collider2D.isTrigger=false;
 		transform.gameObject.layer=13;
 		data.SetMalphite ();
-		StartCoroutine(sco.CountScero (point));
+		StartCoroutine(sco.CountScore (point));
 	}
 
 		

@@ -35,7 +35,7 @@ public class ShenControl : Deathable {
 		pla.PlayC2();
 		GetComponent<Animator> ().SetBool ("Dead", true);		
 		GarenCombo.ThrowCombo (transform.position, point);
-		StartCoroutine(sco.CountScero (point));		
+		StartCoroutine(sco.CountScore (point));		
 		rigidbody2D.velocity = new Vector2 (20, 20);
 		rigidbody2D.gravityScale=10;	
 		data.SetShen();

@@ -50,7 +50,7 @@ public class Jie : Deathable {
 	public override void Death()
 	{
 		GarenCombo.ThrowCombo (transform.position, point);
-		StartCoroutine(sco.CountScero (point));
+		StartCoroutine(sco.CountScore (point));
 		gameObject.rigidbody2D.AddForce (new Vector2 (10000, 6000));
 		pla.PlayC1();
 		((CircleCollider2D)transform.GetComponent<CircleCollider2D> ()).enabled = false;

@@ -45,7 +45,7 @@ public class KQ : Deathable, Collisionable {
 		ThrowCoin.ThrowCoins (transform.position);		
 		GarenCombo.ThrowCombo (transform.position, point);
 		rigidbody2D.gravityScale = 5;
-		StartCoroutine(sco.CountScero (point));
+		StartCoroutine(sco.CountScore (point));
 
 	}
 
