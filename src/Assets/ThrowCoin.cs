@@ -29,7 +29,7 @@ public class ThrowCoin : MonoBehaviour {
         if (redata == null) {
             redata = GameObject.FindGameObjectWithTag("MainCamera").transform.parent.GetComponent<ResetData>();
         }
-        num = Random.Range(2, 4+redata.a3);
+        num = Random.Range(2, 4+redata.JBZJ);
 
         for (int i = 0; i < num; i++) {
 

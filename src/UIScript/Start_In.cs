@@ -112,7 +112,7 @@ public class Start_In : MonoBehaviour
 			}
 
 			ResetData d = Data.GetData ().Redata;
-			float score = (d.a1* 0.1f + d.a10 *0.5f + PlayerPrefs.GetInt ("GarenLevel") *0.01f + PlayerPrefs.GetInt ("doubleScore") *0.5f) * 100;
+			float score = (d.FSZJ* 0.1f + d.FSJC *0.5f + PlayerPrefs.GetInt ("GarenLevel") *0.01f + PlayerPrefs.GetInt ("doubleScore") *0.5f) * 100;
 			scoreUp.transform.FindChild ("number").GetComponent<UILabel> ().text = score.ToString();
 			scoreUp.PlayForward ();
 			playMenu.transform.FindChild ("Pause_Button").GetComponent<PauseButton>().DoublePlayBack();

@@ -104,11 +104,11 @@ public class GetResult : MonoBehaviour {
         bestScore = PlayerPrefs.GetInt("Player Score");
         if (data.GetGameOver())
         {
-            fTemp = Redata.a1 * 0.1f + Redata.a10 * 0.5f + PlayerPrefs.GetInt("GarenLevel") * 0.01f + PlayerPrefs.GetInt("doubleScore") * 0.5f;
+            fTemp = Redata.FSZJ * 0.1f + Redata.FSJC * 0.5f + PlayerPrefs.GetInt("GarenLevel") * 0.01f + PlayerPrefs.GetInt("doubleScore") * 0.5f;
             PlayerPrefs.SetInt("doubleScore", 0);
             PlayerPrefs.SetInt("doubleCoin", 0);
 
-            coinTemp = Redata.a11 * 0.5f;            
+            coinTemp = Redata.JBJC * 0.5f;            
             FinalNum = (int)(int.Parse(data.GetScore()) * (1.0f + fTemp));
             transform.FindChild("Score").GetComponent<UILabel>().text = FinalNum.ToString();
             data.SetScore(FinalNum.ToString());

@@ -226,9 +226,9 @@ public class GarenControl : MonoBehaviour
             TempCoinTime += 1 * Time.deltaTime;
             if (TempCoinTime >= 3)
             {
-                CoinGet += Redata.a8;
+                CoinGet += Redata.GZZB;
                 coinLab.text = CoinGet.ToString();
-                if (Redata.a8 != 0)
+                if (Redata.GZZB != 0)
                 {
                     TweenScale.Begin(coinLab.gameObject, 0.05f, new Vector3(1.3f, 1.3f, 1f));
                     Invoke("CoinLabelChangeScale", 0.05f);

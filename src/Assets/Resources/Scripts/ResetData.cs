@@ -9,11 +9,11 @@ public class ResetData : MonoBehaviour
     private const float baseRecovery = 0.1f;      //能量恢复
     private const float recoveryPerRune = 0.02f;
 
-    public int a1 { get { return Count(1100); } }   //分数加成 FSZJ
-    public int a3 { get { return Count(1300); } }   //金币暴击 JBZJ
-    public int a8 { get { return Count(3200); } }   //工资奖励 GZZB
-    public int a10 { get { return Count(4100); } }  //得分加成 FSJC
-    public int a11 { get { return Count(4200); } }  //金币加成 JBJC
+    public int FSZJ { get { return Count(1100); } }   //分数加成
+    public int JBZJ { get { return Count(1300); } }   //金币暴击
+    public int GZZB { get { return Count(3200); } }   //工资奖励
+    public int FSJC { get { return Count(4100); } }   //得分加成
+    public int JBJC { get { return Count(4200); } }   //金币加成
 
     public float YDSD() { return Count(3100) * speedPerRune; }
     public float FXGD() { return Count(3300) * flightPerRune; }
