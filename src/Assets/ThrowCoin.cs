@@ -7,7 +7,7 @@ public class ThrowCoin : MonoBehaviour {
     static GameObject tempCoin;//中间容器
     static int num;//中间变量
 
-    static GameObject tempEffict;//动画特效
+    static GameObject tempEffect;//动画特效
 
     static GameObject stone;//碎石
 
@@ -20,7 +20,7 @@ public class ThrowCoin : MonoBehaviour {
     static GameObject MfthitGaren;
     static GameObject HanbingjianHit;
     static ResetData redata;
-    public static void ThrowCoins(Vector3 tempPostion) {//播放硬币喷出效果
+    public static void ThrowCoins(Vector3 tempPosition) {//播放硬币喷出效果
 
         if (coin == null)
         {
@@ -33,8 +33,8 @@ public class ThrowCoin : MonoBehaviour {
 
         for (int i = 0; i < num; i++) {
 
-            tempVec.x = tempPostion.x + 0.6f;
-            tempVec.y = tempPostion.y + 0.6f;
+            tempVec.x = tempPosition.x + 0.6f;
+            tempVec.y = tempPosition.y + 0.6f;
             tempCoin = (GameObject)Object.Instantiate(coin, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
             tempCoin.rigidbody2D.velocity = new Vector2(20 + i * 2.5f, 20 + i + 5);
             Destroy(tempCoin, 10);
@@ -43,7 +43,7 @@ public class ThrowCoin : MonoBehaviour {
         
     }
 
-    public static void ThrowCoins(Vector3 tempPostion,int targetNum)
+    public static void ThrowCoins(Vector3 tempPosition,int targetNum)
     {
         if (coin == null)
         {
@@ -53,8 +53,8 @@ public class ThrowCoin : MonoBehaviour {
         for (int i = 0; i < targetNum; i++)
         {
 
-            tempVec.x = tempPostion.x+0.2f;
-            tempVec.y = tempPostion.y + 0.2f;
+            tempVec.x = tempPosition.x+0.2f;
+            tempVec.y = tempPosition.y + 0.2f;
             tempCoin = (GameObject)Object.Instantiate(coin, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
             tempCoin.rigidbody2D.velocity = new Vector2(Random.Range(1, 10) + 5 + i, Random.Range(1, 10) + i);
             Destroy(tempCoin, 5);
@@ -68,9 +68,9 @@ public class ThrowCoin : MonoBehaviour {
 
     //碎石2块
     //木块2块
-    public static void ThrowBroke(int someting,int targetNum,Vector3 throwPostion)//空中扔的物体，什么物体，扔多少块，
+    public static void ThrowBroke(int something,int targetNum,Vector3 throwPosition)//空中扔的物体，什么物体，扔多少块，
     {
-        switch(someting)
+        switch(something)
         {
             case 1:if (stone == null)
             {
@@ -79,8 +79,8 @@ public class ThrowCoin : MonoBehaviour {
             for (int i = 0; i < targetNum; i++)
             {
 
-                tempVec.x = throwPostion.x ;
-                tempVec.y = throwPostion.y ;
+                tempVec.x = throwPosition.x ;
+                tempVec.y = throwPosition.y ;
                 tempCoin = (GameObject)Object.Instantiate(stone, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
                 tempCoin.rigidbody2D.velocity = new Vector2(Random.Range(-15, 15) + i, Random.Range(10, 15) + 5 + i);
                 tempCoin.rigidbody2D.angularVelocity = -720;
@@ -95,8 +95,8 @@ public class ThrowCoin : MonoBehaviour {
             for (int i = 0; i < targetNum; i++)
             {
 
-                tempVec.x = throwPostion.x ;
-                tempVec.y = throwPostion.y ;
+                tempVec.x = throwPosition.x ;
+                tempVec.y = throwPosition.y ;
                 tempCoin = (GameObject)Object.Instantiate(mutong, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
                 tempCoin.rigidbody2D.velocity = new Vector2(Random.Range(-15, 15) + i, Random.Range(10, 15) + 5 + i);
                 tempCoin.rigidbody2D.angularVelocity = -720;
@@ -111,7 +111,7 @@ public class ThrowCoin : MonoBehaviour {
 
 
     //冲击和无敌飞越特效
-    public static void  ThrowHitEffect(int kind,Vector3 throwPostion)
+    public static void  ThrowHitEffect(int kind,Vector3 throwPosition)
     {
         switch (kind)
         {
@@ -119,28 +119,28 @@ public class ThrowCoin : MonoBehaviour {
                 {
                     Dashhits = Resources.Load<GameObject>("Dashhits");
                 }
-                tempVec.x = throwPostion.x;
-                tempVec.y = throwPostion.y;
-                tempEffict = (GameObject)Object.Instantiate(Dashhits, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
-                Destroy(tempEffict, 5);
+                tempVec.x = throwPosition.x;
+                tempVec.y = throwPosition.y;
+                tempEffect = (GameObject)Object.Instantiate(Dashhits, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Destroy(tempEffect, 5);
                 break;
             case 2: if (MfthitGaren == null)
                 {
                     MfthitGaren = Resources.Load<GameObject>("MfthitGaren");
                 }
-                tempVec.x = throwPostion.x;
-                tempVec.y = throwPostion.y;
-                tempEffict = (GameObject)Object.Instantiate(MfthitGaren, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
-                Destroy(tempEffict, 5);
+                tempVec.x = throwPosition.x;
+                tempVec.y = throwPosition.y;
+                tempEffect = (GameObject)Object.Instantiate(MfthitGaren, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Destroy(tempEffect, 5);
                 break;
             case 3: if (HanbingjianHit == null)
                 {
                     HanbingjianHit = Resources.Load<GameObject>("HanBIngjianHit");
                 }
-                tempVec.x = throwPostion.x;
-                tempVec.y = throwPostion.y;
-                tempEffict = (GameObject)Object.Instantiate(HanbingjianHit, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
-                Destroy(tempEffict, 5);
+                tempVec.x = throwPosition.x;
+                tempVec.y = throwPosition.y;
+                tempEffect = (GameObject)Object.Instantiate(HanbingjianHit, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Destroy(tempEffect, 5);
                 break;
             default: break;
         }

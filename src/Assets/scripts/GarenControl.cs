@@ -449,8 +449,8 @@ public class GarenControl : MonoBehaviour
             {
                 anim.SetTrigger("land");
                 anim.SetInteger("jump_Times", 0);
-                Vector3 positoin = new Vector3(this.transform.position.x + 1.5f, this.transform.position.y - 1, this.transform.position.z);
-                garenSmoke.transform.position = positoin;
+                Vector3 position = new Vector3(this.transform.position.x + 1.5f, this.transform.position.y - 1, this.transform.position.z);
+                garenSmoke.transform.position = position;
                 garenSmoke.transform.GetComponent<Animator>().Play("smoke");
                 return;
             }

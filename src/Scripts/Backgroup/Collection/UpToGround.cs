@@ -3,12 +3,12 @@ using UnityEngine;
 public class UpToGround : MonoBehaviour {
     public float top;
     public float distance;
-    private Vector3 targPostion;
+    private Vector3 targetPosition;
     GameObject Garen;
 
     void Start()
     {
-        targPostion = new Vector3(transform.position.x, top, transform.position.z);
+        targetPosition = new Vector3(transform.position.x, top, transform.position.z);
         Garen = GameObject.FindGameObjectWithTag("Player");
 
     }
@@ -16,10 +16,10 @@ public class UpToGround : MonoBehaviour {
     {
         if (transform.position.x - Garen.transform.position.x < distance)
         {
-            FlayToSky();
+            FlyToSky();
         }
     }
-	void FlayToSky () {
-            transform.position = Vector3.Lerp(transform.position, targPostion, 4f * Time.deltaTime);  
+	void FlyToSky () {
+            transform.position = Vector3.Lerp(transform.position, targetPosition, 4f * Time.deltaTime);  
 	}
 }
