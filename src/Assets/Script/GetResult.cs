@@ -59,8 +59,8 @@ public class GetResult : MonoBehaviour {
                 Social.ReportScore(long.Parse(data.GetScore()), "111", HandleScoreReported);
             }
 
-            ((Data)data).GetComponent<AudioSource>().clip = mainmenuClip;
-            ((Data)data).GetComponent<AudioSource>().Play();
+            data.GetComponent<AudioSource>().clip = mainmenuClip;
+            data.GetComponent<AudioSource>().Play();
             yield return new WaitForSeconds(0.1f);
 
             finalScore.PlayForward();

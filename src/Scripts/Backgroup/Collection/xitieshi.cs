@@ -25,7 +25,7 @@ public class xitieshi : MonoBehaviour {
                 moveDirection.z = 0;
                 moveDirection.Normalize();
 
-                Vector3 newPos = (Vector3)((moveDirection) * moveSpeed) + IP;
+                Vector3 newPos = moveDirection * moveSpeed + IP;
                 go.transform.position = Vector3.Lerp(IP, newPos, Time.deltaTime);
 
             }

@@ -53,7 +53,7 @@ public class Jie : Deathable {
 		StartCoroutine(sco.CountScore (point));
 		gameObject.rigidbody2D.AddForce (new Vector2 (10000, 6000));
 		pla.PlayC1();
-		((CircleCollider2D)transform.GetComponent<CircleCollider2D> ()).enabled = false;
+		transform.GetComponent<CircleCollider2D> ().enabled = false;
 		Destroy(gameObject, 5);
 	}
 }
