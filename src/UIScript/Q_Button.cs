@@ -137,7 +137,7 @@ public class Q_Button : MonoBehaviour
 	
 	void ButtonCD()
 	{
-		uiSprite.fillAmount = cd / 1.0f;
+		uiSprite.fillAmount = cd;
 		
 		if (cd > 0.01f)
 			cd -= 0.05f;

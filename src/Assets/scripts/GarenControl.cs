@@ -223,7 +223,7 @@ public class GarenControl : MonoBehaviour
         //金币叠加
         if (IsStartRun)
         {
-            TempCoinTime += 1 * Time.deltaTime;
+            TempCoinTime += Time.deltaTime;
             if (TempCoinTime >= 3)
             {
                 CoinGet += Redata.GZZB;
@@ -435,7 +435,7 @@ public class GarenControl : MonoBehaviour
                 TweenScale.Begin(coinLab.gameObject, 0.05f, new Vector3(1.3f, 1.3f, 1f));
                 Invoke("CoinLabelChangeScale", 0.05f);
                 Vector3 pos = new Vector3(this.transform.position.x + 6, this.transform.position.y + 2, -2);
-                GameObject obj = Instantiate(money_2, pos, this.transform.rotation) as GameObject;
+                Instantiate(money_2, pos, this.transform.rotation);
                 Destroy(coll.gameObject);
                 sco.CountScoreCoin(point);
                 return;
@@ -511,7 +511,7 @@ public class GarenControl : MonoBehaviour
                 DamageHandle(101);
                 garenAudio.PlayCoin();
                 Vector3 pos = new Vector3(this.transform.position.x + 4, this.transform.position.y + 3, -2);
-                GameObject obj = Instantiate(money_2, pos, this.transform.rotation) as GameObject;
+                Instantiate(money_2, pos, this.transform.rotation);
                 Destroy(coll.gameObject);
                 return;
             case "Widget":
@@ -720,7 +720,7 @@ public class GarenControl : MonoBehaviour
             TweenScale.Begin(coinLab.gameObject, 0.05f, new Vector3(1.3f, 1.3f, 1f));
             Invoke("CoinLabelChangeScale", 0.05f);
             Vector3 pos4 = new Vector3(this.transform.position.x + 6, this.transform.position.y + 0.5f, -2);
-            GameObject pointOne = Instantiate(money_2, pos4, this.transform.rotation) as GameObject;
+            Instantiate(money_2, pos4, this.transform.rotation);
             sco.CountScoreCoin(pointTen);
         }
     }

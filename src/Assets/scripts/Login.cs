@@ -31,8 +31,6 @@ public class Login : MonoBehaviour {
 	//加载完好友列表之后执行的回调方法
 	void HandleFriendsLoaded (bool success){
 		Debug.Log("*** HandleFriendsLoaded: success = " + success);
-		foreach (IUserProfile friend in Social.localUser.friends){
-		}
 		//加载完好友列表之后加载自己的游戏进度和游戏分数
 		//新建名字数组，大小为点击登陆好友数组大小+1（因为要加上自己）
 		myFriends = new string[Social.localUser.friends.Length + 1];

@@ -284,10 +284,9 @@ public class ResurgenceTime : MonoBehaviour
 	
 	public void GarenResurgence()
 	{
-		GameObject saviorxR = (GameObject)Instantiate(revive, new Vector3(garen.transform.position.x,6.5f,0), garen.transform.rotation);
+		Instantiate(revive, new Vector3(garen.transform.position.x,6.5f,0), garen.transform.rotation);
 		garen.transform.position = new Vector3(garen.transform.position.x,10f,garen.transform.position.z);
-		GameObject reviveParticleClone;
-		reviveParticleClone = (GameObject)Instantiate(reviveParticle, new Vector3(garen.transform.position.x,2.3f,0), garen.transform.rotation);
+		GameObject reviveParticleClone = (GameObject)Instantiate(reviveParticle, new Vector3(garen.transform.position.x,2.3f,0), garen.transform.rotation);
 
 		GetComponent<playAudio>().PlayC1();
 		Destroy(reviveParticleClone,5f);

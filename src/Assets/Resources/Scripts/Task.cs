@@ -286,11 +286,8 @@ public class Task : MonoBehaviour {
 
 		PlayerPrefs.SetString ("TaskTotalL", ListToStringT (TaskTotalList));
 		
-		string totalMA = PlayerPrefs.GetString ("TaskTotalL");
-
-		int x = TaskList.Count;
 		//更新当前游戏中的任务临时数值
-		for(int i = 0;i < x;i++){
+		for(int i = 0;i < TaskList.Count;i++){
 			
 			int tempV = PlayerPrefs.GetInt(TaskTempList[i].ToString());
             //计算
@@ -392,8 +389,6 @@ public class Task : MonoBehaviour {
 	static string ListToStringT(ArrayList list){
 		string res = string.Empty;
 		for (int i = 0; i < list.Count; i++) {
-
-			string tempStr = list[i].ToString();
 
 			res = res + list[i] + ",";
 		}

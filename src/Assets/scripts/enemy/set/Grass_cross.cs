@@ -12,14 +12,14 @@ public class Grass_cross : MonoBehaviour {
 	}
 	void OnTriggerEnter2D(Collider2D coll)
 	{
-		if (coll.transform.transform.tag == "Player" && isCross) {
+		if (coll.transform.tag == "Player" && isCross) {
 			play.PlayC1();		
 			isCross =false;
 		}
 	}	
 	void OnTriggerExit2D(Collider2D coll)
 	{
-		if (coll.transform.transform.tag == "Player" && !isCross) {		
+		if (coll.transform.tag == "Player" && !isCross) {		
 			isCross =true;
 		}
 	}
