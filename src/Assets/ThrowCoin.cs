@@ -35,7 +35,7 @@ public class ThrowCoin : MonoBehaviour {
 
             tempVec.x = tempPosition.x + 0.6f;
             tempVec.y = tempPosition.y + 0.6f;
-            tempCoin = (GameObject)Object.Instantiate(coin, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
+            tempCoin = (GameObject)Object.Instantiate(coin, tempVec, Quaternion.identity);
             tempCoin.rigidbody2D.velocity = new Vector2(20 + i * 2.5f, 20 + i + 5);
             Destroy(tempCoin, 10);
         
@@ -55,7 +55,7 @@ public class ThrowCoin : MonoBehaviour {
 
             tempVec.x = tempPosition.x+0.2f;
             tempVec.y = tempPosition.y + 0.2f;
-            tempCoin = (GameObject)Object.Instantiate(coin, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
+            tempCoin = (GameObject)Object.Instantiate(coin, tempVec, Quaternion.identity);
             tempCoin.rigidbody2D.velocity = new Vector2(Random.Range(1, 10) + 5 + i, Random.Range(1, 10) + i);
             Destroy(tempCoin, 5);
 
@@ -81,7 +81,7 @@ public class ThrowCoin : MonoBehaviour {
 
                 tempVec.x = throwPosition.x ;
                 tempVec.y = throwPosition.y ;
-                tempCoin = (GameObject)Object.Instantiate(stone, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
+                tempCoin = (GameObject)Object.Instantiate(stone, tempVec, Quaternion.identity);
                 tempCoin.rigidbody2D.velocity = new Vector2(Random.Range(-15, 15) + i, Random.Range(10, 15) + 5 + i);
                 tempCoin.rigidbody2D.angularVelocity = -720;
                 Destroy(tempCoin, 5);
@@ -97,7 +97,7 @@ public class ThrowCoin : MonoBehaviour {
 
                 tempVec.x = throwPosition.x ;
                 tempVec.y = throwPosition.y ;
-                tempCoin = (GameObject)Object.Instantiate(mutong, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
+                tempCoin = (GameObject)Object.Instantiate(mutong, tempVec, Quaternion.identity);
                 tempCoin.rigidbody2D.velocity = new Vector2(Random.Range(-15, 15) + i, Random.Range(10, 15) + 5 + i);
                 tempCoin.rigidbody2D.angularVelocity = -720;
                 Destroy(tempCoin, 5);
@@ -121,7 +121,7 @@ public class ThrowCoin : MonoBehaviour {
                 }
                 tempVec.x = throwPosition.x;
                 tempVec.y = throwPosition.y;
-                tempEffect = (GameObject)Object.Instantiate(Dashhits, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
+                tempEffect = (GameObject)Object.Instantiate(Dashhits, tempVec, Quaternion.identity);
                 Destroy(tempEffect, 5);
                 break;
             case 2: if (MfthitGaren == null)
@@ -130,7 +130,7 @@ public class ThrowCoin : MonoBehaviour {
                 }
                 tempVec.x = throwPosition.x;
                 tempVec.y = throwPosition.y;
-                tempEffect = (GameObject)Object.Instantiate(MfthitGaren, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
+                tempEffect = (GameObject)Object.Instantiate(MfthitGaren, tempVec, Quaternion.identity);
                 Destroy(tempEffect, 5);
                 break;
             case 3: if (HanbingjianHit == null)
@@ -139,7 +139,7 @@ public class ThrowCoin : MonoBehaviour {
                 }
                 tempVec.x = throwPosition.x;
                 tempVec.y = throwPosition.y;
-                tempEffect = (GameObject)Object.Instantiate(HanbingjianHit, tempVec, Quaternion.Euler(new Vector3(0, 0, 0)));
+                tempEffect = (GameObject)Object.Instantiate(HanbingjianHit, tempVec, Quaternion.identity);
                 Destroy(tempEffect, 5);
                 break;
             default: break;

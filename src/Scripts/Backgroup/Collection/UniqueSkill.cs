@@ -63,7 +63,7 @@ public class UniqueSkill : MonoBehaviour {
                     hitName = "Heroskilled";
                 }
                 Vector3 vec = new Vector3(garen.transform.position.x + 5, garen.transform.position.y + 1, garen.transform.position.z);
-                GameObject go = (GameObject)Instantiate(Resources.Load<GameObject>(hitName), vec, Quaternion.Euler(new Vector3(0, 0, 0)));
+                GameObject go = (GameObject)Instantiate(Resources.Load<GameObject>(hitName), vec, Quaternion.identity);
                 Destroy(go, 1);
 
             }

@@ -111,7 +111,7 @@ public class X_b : MonoBehaviour
         {
             Vec.x = Random.Range(transform.position.x + 0.6f, transform.position.x + 1.6f);
             Vec.y = Random.Range(transform.position.y + 0.6f, transform.position.y + 1.6f);
-            Coin = (GameObject)Instantiate(CoinB, Vec, Quaternion.Euler(new Vector3(0, 0, 0)));
+            Coin = (GameObject)Instantiate(CoinB, Vec, Quaternion.identity);
             Coin.rigidbody2D.velocity = new Vector2(20, 20);
         }
 

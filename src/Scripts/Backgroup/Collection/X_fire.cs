@@ -61,9 +61,9 @@ public class X_fire : MonoBehaviour {
 			if(isVibrant)
 			{
 				bulletInstance = (GameObject)Instantiate(bullet,new Vector3(newP.x,
-					newP.y+Random.Range(-0.15f,0.15f)),Quaternion.Euler(new Vector3(0,0,0)));
+					newP.y+Random.Range(-0.15f,0.15f)),Quaternion.identity);
 			}else{
-				bulletInstance = (GameObject)Instantiate(bullet,newP,Quaternion.Euler(new Vector3(0,0,0)));
+				bulletInstance = (GameObject)Instantiate(bullet,newP,Quaternion.identity);
 			}
 				bulletInstance.transform.parent = gameObject.transform;
 				bulletInstance.rigidbody2D.velocity = new Vector2(-20,0);
