@@ -79,18 +79,18 @@ public class Login : MonoBehaviour {
 	
 	//排序分数
 	void sort(){
-		string tep = string.Empty;
+		string temp = string.Empty;
 		//排序分数为从高到低
 		for(int i = 0;i < scores.Length;i++){
 			for(int j = 0;j < scores.Length - 1;j++){
 				if(scores[j+1] != null && (scores[j] == null || int.Parse(scores[j]) < int.Parse(scores[j + 1]))){
-					tep = scores[j];
+					temp = scores[j];
 					scores[j] = scores[j + 1];
-					scores[j + 1] = tep;
+					scores[j + 1] = temp;
 					
-					tep = userName[j];
+					temp = userName[j];
 					userName[j] = userName[j + 1];
-					userName[j + 1] = tep;
+					userName[j + 1] = temp;
 				}
 			}
 		}

@@ -149,21 +149,21 @@ public class ResurgenceTime : MonoBehaviour
 	IEnumerator OnClick()
     {
 		clickCount++;
-		int cou = PlayerPrefs.GetInt("revive");
+		int heartsLeft = PlayerPrefs.GetInt("revive");
 		
 		if(clickCount == 1)
-			cou -= 1;
+			heartsLeft -= 1;
 		else if(clickCount == 2)
-			cou -= 3;
+			heartsLeft -= 3;
 		else if(clickCount > 2)
-			cou -= 5;
+			heartsLeft -= 5;
 
 		boxColl.enabled = false;
 		skipColl.enabled = false;
-		if(cou > -1)
+		if(heartsLeft > -1)
 		{
-			heartCount.text = "x" + cou;
-			PlayerPrefs.SetInt("revive",cou);
+			heartCount.text = "x" + heartsLeft;
+			PlayerPrefs.SetInt("revive",heartsLeft);
 			filla = time.fillAmount;
 			
 			TweenScale.Begin(this.gameObject, 0.1f, new Vector3(0.9f, 0.9f, 0.9f));

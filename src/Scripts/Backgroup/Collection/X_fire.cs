@@ -13,7 +13,7 @@ public class X_fire : MonoBehaviour {
 	
 	private Vector3 newP;
 	private AudioSource pla;
-    private bool Tem;
+    private bool isAudioPlayed;
     private GameObject bulletInstance;
 	
 	void Awake()
@@ -23,7 +23,7 @@ public class X_fire : MonoBehaviour {
 	void Start()
 	{
 		pla=GetComponent<AudioSource>();
-        Tem = false;
+        isAudioPlayed = false;
 		newP = new Vector3(transform.position.x + offset_x, transform.position.y + offset_y, 
 			transform.position.z);
 	}
@@ -48,13 +48,13 @@ public class X_fire : MonoBehaviour {
 	
 	public void Fire()
 	{
-        if (!Tem)
+        if (!isAudioPlayed)
         {
             if (PlayerPrefs.GetInt("SoundButton") == 1)
             {
                 pla.Play();
             }
-            Tem = true;
+            isAudioPlayed = true;
         }
 		if(num>0)
 		{

@@ -1,16 +1,16 @@
 using UnityEngine;
 
 public class gShe : MonoBehaviour {
-    RaycastHit2D Goo;
-    Vector3 b1;
+    RaycastHit2D hit;
+    Vector3 position;
     GameObject Garen;
-    float xdis;
+    float height;
     Animator anim;
-    bool Temp;
+    bool isRunning;
     Color c;
 	// Use this for initialization
 	void Start () {
-        Temp = true;
+        isRunning = true;
         Garen = GarenControl.GetGaren();
         anim = Garen.transform.FindChild("Garen").GetComponent<Animator>();
         c = gameObject.GetComponent<SpriteRenderer>().color;
@@ -18,34 +18,34 @@ public class gShe : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Goo = Physics2D.Raycast(transform.position, -Vector2.up, 2, 1 << LayerMask.NameToLayer("Foregdroun"));
-        xdis = Garen.transform.position.y - transform.position.y;
-        transform.localScale = new Vector3(xdis * (-0.15f) + 2.2f, xdis * (-0.15f) + 3, 1);
-        b1.x = Garen.transform.position.x;
-        Temp = anim.GetCurrentAnimatorStateInfo(0).IsName("Run");
-        if (Goo && Goo.collider.tag == "Map" && xdis > 0)
+        hit = Physics2D.Raycast(transform.position, -Vector2.up, 2, 1 << LayerMask.NameToLayer("Foregdroun"));
+        height = Garen.transform.position.y - transform.position.y;
+        transform.localScale = new Vector3(height * (-0.15f) + 2.2f, height * (-0.15f) + 3, 1);
+        position.x = Garen.transform.position.x;
+        isRunning = anim.GetCurrentAnimatorStateInfo(0).IsName("Run");
+        if (hit && hit.collider.tag == "Map" && height > 0)
         {
-            if (Goo.collider.name == "a" || Goo.collider.name == "Goupfloor")
+            if (hit.collider.name == "a" || hit.collider.name == "Goupfloor")
             {
-                c.a = -0.06f * xdis + 0.8f;
-                b1.y = Goo.point.y;
+                c.a = -0.06f * height + 0.8f;
+                position.y = hit.point.y;
                 gameObject.GetComponent<SpriteRenderer>().color = c;
             }
-            else if (Goo.collider.name == "Step")
+            else if (hit.collider.name == "Step")
             {
                 gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 0);
             }
-            if (Temp && xdis > 3)
+            if (isRunning && height > 3)
             {
-                b1.y = Garen.transform.position.y - 0.5f;
+                position.y = Garen.transform.position.y - 0.5f;
             }
         }
         else
         {
             gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 0);
-            b1.y = Garen.transform.position.y - 0.5f;
+            position.y = Garen.transform.position.y - 0.5f;
         }
-        transform.position = b1;
+        transform.position = position;
 	
 	}
 }
