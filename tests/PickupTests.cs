@@ -116,6 +116,11 @@ public class PickupTests : GameTest
         Assert.Equal(0.84f, fever.getValue(), 3);
         At("Player").SendMessage("OnCollisionEnter2D", new Collision2D(ez, Vector2.right));
         Assert.Equal(0.59f, fever.getValue(), 3);
+        Prop(1001);
+        Host.Seconds(3);
+        Prop(1001);
+        Host.Seconds(3);
+        Assert.NotNull(At("Player/money_Mege(Clone)"));
     }
 
     [Fact]

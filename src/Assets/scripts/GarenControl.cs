@@ -627,7 +627,6 @@ public class GarenControl : MonoBehaviour
                 Vector3 pos = new Vector3(this.transform.position.x, this.transform.position.y + 1.5f, -2);
                 particleMega = Instantiate(money_Mege, pos, money_Mege.transform.rotation) as GameObject;
                 particleMega.transform.parent = transform;
-                Destroy(particleMega, 5 + UpLevelM);
             }
             else
             {
@@ -747,6 +746,7 @@ public class GarenControl : MonoBehaviour
     private void ChangeIsMagnet()
     {
         isMagnet = false;
+        Destroy(particleMega);
 
     }
     //双倍状态网
