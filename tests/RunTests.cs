@@ -147,22 +147,23 @@ public class RunTests : GameTest
         GameObject flag = Thing("Flag");
         flag.AddComponent<Animator>();
         flag.AddComponent<SpeedAddFlag>();
-        flag.transform.position = new Vector3(12, 0, 0);
+        flag.transform.position = new Vector3(509, 0, 0);
         GameObject keep = Thing("Keep");
         keep.AddComponent<KeepDistance>().distance = 5;
         GameObject hook = Thing("Hook", "Hook");
         hook.transform.parent = Thing("Rope").transform;
-        hook.transform.position = new Vector3(3, 0, 0);
+        hook.transform.position = new Vector3(500, 0, 0);
         Touch(hook);
         Assert.True(g.isOutControl);
         At<Rigidbody2D>("Player").velocity = new Vector2(15, 0);
         Host.Seconds(4);
-        Assert.InRange(At("Player").transform.position.x, 3f, 3.31f);
-        Assert.Equal(8f, keep.transform.position.x, 1);
+        Assert.InRange(At("Player").transform.position.x, 500f, 500.31f);
+        Assert.Equal(505f, keep.transform.position.x, 1);
+        Assert.False(At<Distance_Label>(PM + "ScoreLabel/Score_Label").IsInvoking("BoardBack"));
         Assert.True(flag.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("SpeedupBoard"));
         g.BeFree();
         Assert.False(g.isOutControl);
         Host.Seconds(1);
-        Assert.True(At("Player").transform.position.x > 15);
+        Assert.True(At("Player").transform.position.x > 512);
     }
 }

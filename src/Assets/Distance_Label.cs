@@ -34,8 +34,7 @@ public class Distance_Label : MonoBehaviour {
         sbx.AddBonus((meter - meterP)*addScore);
 
         // 更新250跑动
-        meterP = meter;  
-        if(meter % 250 == 0 && meter > 0)
+        if(meter % 250 == 0 && meter > meterP)
         {
             distance.text = meter.ToString();
             distanceTt.PlayForward();
@@ -45,6 +44,7 @@ public class Distance_Label : MonoBehaviour {
                 Data.GetData().SetKillZero();
             }
         }
+        meterP = meter;  
     }
 
     private void BoardBack()
