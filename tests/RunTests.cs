@@ -118,6 +118,15 @@ public class RunTests : GameTest
         Assert.Equal(2, g.speedLevel);
         Assert.False(g.isInjury);
         Assert.False(At("Player/Effect/UniqueSkill").activeSelf);
+        fever.AddEnergy(1, true);
+        Click(PM + "BarButton");
+        Host.Seconds(0.3f);
+        Touch(Thing("axe"));
+        Touch(Thing("playOut"));
+        fever.AddEnergy(1, true);
+        Click(PM + "BarButton");
+        Host.Seconds(0.12f);
+        Assert.InRange(At<UISprite>(PM + "Fevertime").fillAmount, 0f, 0.05f);
     }
 
     [Fact]

@@ -83,6 +83,7 @@ public class UniqueButton : MonoBehaviour {
 			CancelInvoke ("ToChange");
 			if (IsInvoking ("TimeAdd")) {
 				CancelInvoke("TimeAdd");
+				this.amount = 0f;
 				sTime = aTime;
 				timeBar.SetActive (false);
 			}
