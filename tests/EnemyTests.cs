@@ -134,7 +134,7 @@ public class EnemyTests : GameTest
         hit(jie, true, 5, -20);
         Assert.True(mush == null);
         jie.SendMessage("OnTriggerEnter2D", At("Player").GetComponent<Collider2D>());
-        Assert.NotNull(GameObject.Find("blood(Clone)"));
+        Assert.True(GameObject.Find("blood(Clone)").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Garenblood"));
         hit(zidan, true, 15, 0);
         Assert.NotNull(GameObject.Find("spark(Clone)"));
         Host.Seconds(0.6f);

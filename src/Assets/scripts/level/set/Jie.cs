@@ -20,8 +20,8 @@ public class Jie : Deathable {
 	void OnTriggerEnter2D(Collider2D coll)
 	{		
 		if (coll.transform.tag == "Player" && !isBlood) {
-			Instantiate (blood, new Vector3( garen.transform.position.x-3, garen.transform.position.y+1.5f, garen.transform.position.z), blood.transform.rotation);
-			blood.gameObject.GetComponent<Animator>().Play("Garenblood");
+			GameObject bloodObj = (GameObject)Instantiate (blood, new Vector3( garen.transform.position.x-3, garen.transform.position.y+1.5f, garen.transform.position.z), blood.transform.rotation);
+			bloodObj.GetComponent<Animator>().Play("Garenblood");
 			isBlood = true;
 			pla.PlayC2();
 			Invoke("NoBlood",0.5f);
