@@ -136,8 +136,8 @@ public class EnemyTests : GameTest
         jie.SendMessage("OnTriggerEnter2D", At("Player").GetComponent<Collider2D>());
         Assert.True(GameObject.Find("blood(Clone)").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Garenblood"));
         hit(zidan, true, 15, 0);
-        Assert.NotNull(GameObject.Find("spark(Clone)"));
         Host.Seconds(0.6f);
+        Assert.NotNull(GameObject.Find("spark(Clone)"));
         fever.AddEnergy(1, true);
         Hit(ez);
         Hit(ez);

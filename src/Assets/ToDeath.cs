@@ -13,7 +13,7 @@ public class ToDeath : Deathable {
         {
             Vector3 particlePos = new Vector3(gameObject.transform.position.x - 0.5f, gameObject.transform.position.y, gameObject.transform.position.z);
             GameObject obj = (GameObject)Instantiate(particle, particlePos, particle.transform.rotation);
-            Destroy(obj, 0.01f);
+            Destroy(obj, 1);
         }
     
     }
