@@ -27,7 +27,7 @@ public class CardTests : GameTest
         Click(P + "Card2/card2");
         Assert.Equal("x0", At<UILabel>(P + "ScoreSign/Drawtimes").text);
         Assert.True(At(P + "Card1/card1/CardBlack").activeSelf && At(P + "Card3/card3/CardBlack").activeSelf);
-        Assert.True(At<Card>(P + "Card1/card1").isClick && At<Card>(P + "Card3/card3").isClick);
+        Assert.True(At<Card>(P + "Card1/card1").isClick && At<Card>(P + "Card2/card2").isClick && At<Card>(P + "Card3/card3").isClick);
         Host.Seconds(0.5f);
         Assert.Equal("coinnormal_500", Shown(2));
         Assert.Null(Shown(1));
@@ -35,8 +35,8 @@ public class CardTests : GameTest
         Assert.False(At<BoxCollider>(P + "FullScreen").enabled);
 
         Host.Seconds(2);
-        Assert.Equal("coinlittle_5", Shown(1));
-        Assert.Equal("coinmore_3000", Shown(3));
+        Assert.Equal("coinlittle_50", Shown(1));
+        Assert.Equal("propreviveOnce1", Shown(3));
         Assert.True(At(P + "Card1/card1/content").activeSelf && At(P + "Card3/card3/content").activeSelf);
         Assert.Equal("cardface", At<UISprite>(P + "Card3/card3").spriteName);
         Assert.Equal(500, PlayerPrefs.GetInt("Player Coins"));

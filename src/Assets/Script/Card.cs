@@ -89,6 +89,7 @@ public class Card : MonoBehaviour {
             PlayerPrefs.SetInt("OnclickCard" , int.Parse(gameObject.name.Substring(4)));
             count = data.GetDrawCoins();
             transform.GetComponent<BoxCollider>().enabled = false;
+            isClick = true;
             count--;
             data.SetDrawCoins(-1);
             drawtimes.text = "x" +  data.GetDrawCoins();
