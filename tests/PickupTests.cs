@@ -129,15 +129,18 @@ public class PickupTests : GameTest
         GameObject trail = Item("Trail", "Untagged");
         trail.AddComponent<Animator>();
         CoinTrail t = trail.AddComponent<CoinTrail>();
-        t.coins = new GameObject[] { Host.Asset("Coin") };
+        t.coins = new GameObject[] { Host.Asset("Coin"), Host.Asset("BigCoin") };
         t.coins[0].tag = "Coin";
         t.between = 2;
         Host.Frame();
         trail.transform.position = new Vector3(3, 0, 0);
         Host.Frames(2);
-        GameObject laid = GameObject.Find("Coin(Clone)");
+        GameObject laid = GameObject.Find("Coin(Clone)") ?? GameObject.Find("BigCoin(Clone)");
         Assert.Equal(2f, laid.transform.position.x);
         Assert.Equal("Untagged", laid.tag);
+        trail.transform.position = new Vector3(20, 0, 0);
+        Host.Frames(10);
+        Assert.True(GameObject.Find("Coin(Clone)") != null && GameObject.Find("BigCoin(Clone)") != null);
 
         Item("Stone", "Untagged").AddComponent<xitieshi>().moveSpeed = 50;
         GameObject near = Item("Coin", "Coin", 10), far = Item("Coin", "Coin", 60);

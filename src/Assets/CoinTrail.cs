@@ -44,7 +44,7 @@ public class CoinTrail : MonoBehaviour {
 
 	void AddCoin(){
 		Vector3 coinPosition = new Vector3(lastCoinX+between,transform.position.y,transform.position.z);
-		lastCoin = Instantiate(coins[0],coinPosition,transform.rotation)as GameObject;
+		lastCoin = Instantiate(coins[mode == 1 ? 0 : Random.Range(0, coins.Length)],coinPosition,transform.rotation)as GameObject;
 		lastCoin.tag = "Untagged";
 		lastCoinX = coinPosition.x;
 	}
