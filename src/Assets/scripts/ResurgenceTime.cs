@@ -254,6 +254,8 @@ public class ResurgenceTime : MonoBehaviour
 			slk.SetActive(false);
 			GarenResurgence();
 		}	
+		else
+			clickCount--;
 		boxColl.enabled=true;
 		skipColl.enabled=true;
 		pausebutton.enabled=true;
