@@ -194,7 +194,7 @@ public class GarenControl : MonoBehaviour
         {
             PreData();
             handle();
-            bitTime += 0.02f;
+            bitTime += Time.deltaTime;
             if (anim.GetBool("isStart") && bitTime >= 0.1f)
             {
                 if (this.transform.position.y < -15 && !isDeath)
